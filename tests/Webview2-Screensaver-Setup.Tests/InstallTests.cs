@@ -14,7 +14,7 @@ namespace Webview2_Screensaver_Setup.Tests
     // and PerformInstall called through Mono's csharp shell (Mono reads HOME once a process).
     public class InstallTests : IDisposable
     {
-        // Mono's registry keeps each key's values in a values.xml, written a few seconds after they are set
+        // Mono's registry keeps each key's values in a values.xml, saved a moment after they are set
         private const string UninstallKey = "registry/LocalMachine/software/microsoft/windows/currentversion/uninstall/zenlelin_screensaver";
         private const string DesktopKey = "home/.mono/registry/CurrentUser/control panel/desktop";
 
