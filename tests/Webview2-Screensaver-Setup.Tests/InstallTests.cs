@@ -138,6 +138,11 @@ namespace Webview2_Screensaver_Setup.Tests
             Assert.Equal("1", RegistryValue(DesktopKey, "ScreenSaveActive"));
             Assert.Equal("300", RegistryValue(DesktopKey, "ScreenSaveTimeOut"));
             Assert.Equal("0", RegistryValue(DesktopKey, "ScreenSaverIsSecure"));
+
+            // Lock on resume, where the user has turned it on, stays on
+            File.WriteAllText(Path.Combine(work, DesktopKey, "values.xml"), "<values><value name=\"ScreenSaverIsSecure\" type=\"string\">1</value></values>");
+            Run("csharp", string.Format(install, "true"));
+            Assert.Equal("1", RegistryValue(DesktopKey, "ScreenSaverIsSecure"));
         }
 
         [Fact]

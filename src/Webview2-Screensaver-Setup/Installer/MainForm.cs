@@ -18,7 +18,7 @@ namespace Webview2_Screensaver_Setup
         private static extern bool SystemParametersInfo(uint uiAction, uint uiParam, string pvParam, uint fWinIni);
 
         private const uint SPI_SETSCREENSAVEACTIVE = 0x0011;
-        private const uint SPI_SETSCREENSAVETIMEOUT = 0x000E;
+        private const uint SPI_SETSCREENSAVETIMEOUT = 0x000F;
         private const uint SPIF_UPDATEINIFILE = 0x0001;
         private const uint SPIF_SENDCHANGE = 0x0002;
 
@@ -335,7 +335,7 @@ CreateShortcut(Path.Combine(startMenuFolder, "Launch zenlelin Screensaver.lnk"),
                             key.SetValue("SCRNSAVE.EXE", screensaverPath);
                             key.SetValue("ScreenSaveActive", "1");
                             key.SetValue("ScreenSaveTimeOut", "300");
-                            key.SetValue("ScreenSaverIsSecure", "0");
+                            key.SetValue("ScreenSaverIsSecure", key.GetValue("ScreenSaverIsSecure", "0"));
                         }
                     }
 
