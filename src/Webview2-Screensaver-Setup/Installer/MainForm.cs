@@ -260,7 +260,7 @@ namespace Webview2_Screensaver_Setup
             string exePath = Path.Combine(targetDir, "zenlelin.exe");
             string iconPath = Path.Combine(targetDir, "logo.ico");
 
-            // 1.5 Register uninstaller in Windows Registry (Control Panel -> Programs and Features)
+            // Register uninstaller in Windows Registry (Control Panel -> Programs and Features)
             statusCallback?.Invoke("Registering uninstaller in Windows...");
             try
             {
@@ -284,7 +284,7 @@ namespace Webview2_Screensaver_Setup
             }
             catch { }
 
-            // 2. Create Start Menu shortcuts
+            // Create Start Menu shortcuts
             if (createShortcuts)
             {
                 statusCallback?.Invoke("Creating Start Menu shortcuts...");
@@ -322,7 +322,7 @@ CreateShortcut(Path.Combine(startMenuFolder, "Launch zenlelin Screensaver.lnk"),
                 catch { }
             }
 
-            // 3. Set Registry Screensaver options and Activate immediately
+            // Set Registry Screensaver options and Activate immediately
             if (setScreensaver)
             {
                 statusCallback?.Invoke("Setting zenlelin Screensaver as default active screensaver (5 min)...");
